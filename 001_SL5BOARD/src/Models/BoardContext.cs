@@ -1,7 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Ink;
-using System.Windows.Media.Animation;
 using SL5_BOARD.Web.DomainService;
 using SL5_BOARD.Web.Model;
 using System.ComponentModel;

@@ -1,9 +1,7 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Ink;
 using System.Windows.Input;
-using System.Windows.Media.Animation;
 using System.ComponentModel;
 using System.ComponentModel.Composition;
 using SL5_BOARD.PublicData;

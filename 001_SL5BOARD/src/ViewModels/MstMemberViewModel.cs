@@ -279,7 +279,7 @@ namespace SL5_BOARD.ViewModels
                 if (this.saveCommand == null)
                     this.saveCommand = new ActionCommand(() =>
                         {
-                            if (this.LoginIF.CurrentViewName == "RegisterView")
+                            if (this.LoginIF.CurrentViewName == "RegisterFormView")
                             {
                                 this.MstMemberData.SavingNewMember();
                             }

@@ -318,6 +318,14 @@ namespace SL5_BOARD.Web.DomainService
 
             return mstMember;
         }
+
+        /// <summary>
+        /// 이메일 중복 확인
+        /// </summary>  
+        public bool GetMstMemberByIsDuplicationEmail(string eMail)
+        {
+            return this.DbContext.MST_MEMBERS.Any(m => m.EMAIL == eMail);
+        }
         /// <summary>
         /// 관리자가 회원 등록
         /// </summary>  

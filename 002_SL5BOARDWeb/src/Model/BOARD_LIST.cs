@@ -5,6 +5,7 @@ namespace SL5_BOARD.Web.Model
     using System;
     using System.Collections.ObjectModel;
     using System.ComponentModel.DataAnnotations;
+    using System.ComponentModel.DataAnnotations.Schema;
 
     #endregion
 

@@ -660,6 +660,22 @@ namespace SL5_BOARD.Web.Model
         }
 
         /// <summary>
+        /// Gets the collection of associated <see cref="BOARD_ATTACH"/> entities.
+        /// </summary>
+        [global::System.ComponentModel.DataAnnotations.AssociationAttribute("BOARD_LIST_BOARD_ATTACH", "BOARD_LIST_IDX", "BOARD_LIST_IDX")]
+        public EntityCollection<BOARD_ATTACH> BoardAttachs
+        {
+            get
+            {
+                if ((this._boardAttachs == null))
+                {
+                    this._boardAttachs = new EntityCollection<BOARD_ATTACH>(this, "BoardAttachs", this.FilterBoardAttachs, this.AttachBoardAttachs, this.DetachBoardAttachs);
+                }
+                return this._boardAttachs;
+            }
+        }
+        
+        /// <summary>
         /// Points an attachment added to this post back to this instance.
         /// </summary>
         /// <param name="entity">The related entity.</param>
@@ -701,6 +717,22 @@ namespace SL5_BOARD.Web.Model
             return (entity.BOARD_MAIN_IDX == this.BOARD_MAIN_IDX);
         }
 
+        /// <summary>
+        /// Gets the collection of associated <see cref="BOARD_REPLY"/> entities.
+        /// </summary>
+        [global::System.ComponentModel.DataAnnotations.AssociationAttribute("BOARD_LIST_BOARD_REPLY", "BOARD_LIST_IDX", "BOARD_LIST_IDX")]
+        public EntityCollection<BOARD_REPLY> BoardReplys
+        {
+            get
+            {
+                if ((this._boardReplys == null))
+                {
+                    this._boardReplys = new EntityCollection<BOARD_REPLY>(this, "BoardReplys", this.FilterBoardReplys, this.AttachBoardReplys, this.DetachBoardReplys);
+                }
+                return this._boardReplys;
+            }
+        }
+        
         /// <summary>
         /// Points a reply added to this post back to this instance.
         /// </summary>

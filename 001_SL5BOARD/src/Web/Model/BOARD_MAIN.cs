@@ -309,6 +309,22 @@ namespace SL5_BOARD.Web.Model
         }
 
         /// <summary>
+        /// Gets the collection of associated <see cref="BOARD_LIST"/> entities.
+        /// </summary>
+        [global::System.ComponentModel.DataAnnotations.AssociationAttribute("BOARD_MAIN_BOARD_LIST", "BOARD_MAIN_IDX", "BOARD_MAIN_IDX")]
+        public EntityCollection<BOARD_LIST> BoardLists
+        {
+            get
+            {
+                if ((this._boardLists == null))
+                {
+                    this._boardLists = new EntityCollection<BOARD_LIST>(this, "BoardLists", this.FilterBoardLists, this.AttachBoardLists, this.DetachBoardLists);
+                }
+                return this._boardLists;
+            }
+        }
+        
+        /// <summary>
         /// Points a post added to this board back to this instance.
         /// </summary>
         /// <param name="entity">The related entity.</param>

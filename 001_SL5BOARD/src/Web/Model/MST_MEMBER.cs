@@ -412,6 +412,19 @@ namespace SL5_BOARD.Web.Model
             }
         }
         
+        [Association("MST_MEMBER_BOARD_LIST", "MST_MEMBER_IDX", "MST_MEMBER_IDX")]
+        public EntityCollection<BOARD_LIST> BoardLists
+        {
+            get
+            {
+                if ((this._boardLists == null))
+                {
+                    this._boardLists = new EntityCollection<BOARD_LIST>(this, "BoardLists", this.FilterBoardLists, this.AttachBoardLists, this.DetachBoardLists);
+                }
+                return this._boardLists;
+            }
+        }
+        
         private void AttachBoardLists(BOARD_LIST entity)
         {
             entity.MstMember = this;
