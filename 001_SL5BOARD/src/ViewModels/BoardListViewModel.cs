@@ -73,7 +73,7 @@ namespace SL5_BOARD.ViewModels
         }
 
         /// <summary>
-        /// Listens to BoardMain only while the board menu view is current. Switching to any other
+        /// Listens to BoardMain only while the board list view is current. Switching to any other
         /// view detaches it.
         /// </summary>
         void loginIF_PropertyChanged(object sender, PropertyChangedEventArgs e)
@@ -83,7 +83,7 @@ namespace SL5_BOARD.ViewModels
                 case "CurrentViewName":
                     switch (LoginIF.CurrentViewName)
                     {
-                        case "BoardMainView":
+                        case "BoardListView":
                             SetPropertyChangeEvent(true);
                             break;
                         default:
@@ -134,8 +134,8 @@ namespace SL5_BOARD.ViewModels
 
         /// <summary>
         /// Choosing a board clears the filtered collection and loads the chosen board's posts with
-        /// an empty condition string. The view still shows the menu at this point, because
-        /// MenuChangedCommand sets the board before it changes the view name.
+        /// an empty condition string. The board list view is already current at this point, because
+        /// MenuChangedCommand changes the view name before it sets the board.
         /// </summary>
         void boardMain_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {

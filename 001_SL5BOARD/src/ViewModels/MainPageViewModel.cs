@@ -275,12 +275,12 @@ namespace SL5_BOARD.ViewModels
                 if (menuChanged == null)
                     menuChanged = new ActionCommand(new Action<object>((para) =>
                                                                         {
-                                                                            // The board must be set before the view name
-                                                                            // changes. BoardListViewModel reacts to the board
-                                                                            // only while the view is BoardMainView. A parameter
+                                                                            // The view name must change before the board is
+                                                                            // set. BoardListViewModel reacts to the board
+                                                                            // only while the view is BoardListView. A parameter
                                                                             // that is not a BOARD_MAIN sets null.
-                                                                            BoardMainData.CurrentData = para as BOARD_MAIN;
                                                                             LoginIF.CurrentViewName = "BoardListView";
+                                                                            BoardMainData.CurrentData = para as BOARD_MAIN;
                                                                         }));
 
                 return menuChanged;
