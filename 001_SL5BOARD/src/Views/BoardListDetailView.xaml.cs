@@ -1,9 +1,12 @@
+using System;
+using System.IO;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Ink;
 using System.Windows.Media;
 using System.Windows.Media.Animation;
+using System.Windows.Media.Imaging;
 using SL5_BOARD.ViewModels;
 using System.ComponentModel;
 using System.ComponentModel.Composition;
@@ -194,10 +197,30 @@ namespace SL5_BOARD.Views
 
         private void btnImage_Click(object sender, RoutedEventArgs e)
         {
+            OpenFileDialog dlg = new OpenFileDialog();
+            dlg.Filter = "Image Files (*.jpg;*.png)|*.jpg;*.jpeg;*.png";
+            if (rtb != null && dlg.ShowDialog() == true)
+            {
+                BitmapImage bitmap = new BitmapImage();
+                using (Stream stream = dlg.File.OpenRead())
+                    bitmap.SetSource(stream);
+                InlineUIContainer container = new InlineUIContainer();
+                container.Child = new Image() { Source = bitmap, Stretch = Stretch.None };
+                rtb.Selection.Insert(container);
+            }
+            ReturnFocus();
         }
 
         private void btnHyperlink_Click(object sender, RoutedEventArgs e)
         {
+            Uri uri;
+            if (rtb != null && Uri.TryCreate(rtb.Selection.Text.Trim(), UriKind.Absolute, out uri))
+            {
+                Hyperlink link = new Hyperlink() { NavigateUri = uri, TargetName = "_blank" };
+                link.Inlines.Add(new Run() { Text = rtb.Selection.Text });
+                rtb.Selection.Insert(link);
+            }
+            ReturnFocus();
         }
 
         private void rtb_SelectionChanged(object sender, RoutedEventArgs e)
