@@ -20,7 +20,8 @@ namespace SL5_BOARD.Tests
         public ClientJobsTests(WebPart web)
         {
             ui = web.Ui;
-            ui.Do(() => c = client ?? (client = new Client()));
+            ui.Do(() => client = client ?? new Client());
+            c = client;
             if (c.Main.LoginIF.IsLogin) ui.Do(() => c.Main.LogoutCommand.Execute(null));
         }
 
