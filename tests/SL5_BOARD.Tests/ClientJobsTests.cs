@@ -33,13 +33,17 @@ namespace SL5_BOARD.Tests
             ui.Settle(c.Context);
         }
 
-        /// <summary>Chooses the demo board from the menu, as MainPage offers it, and waits for its posts.</summary>
+        /// <summary>
+        /// Clears the board chosen by an earlier test in the board administration, goes to another screen, then
+        /// chooses the demo board from the menu, as MainPage offers it, and waits for its posts.
+        /// </summary>
         void ChooseDemoBoard()
         {
             ui.Do(() =>
             {
                 c.Main.BoardMainCommand.Execute(null);
                 c.Boards.SelectChangedCommand.Execute(null);
+                c.Main.MstMemberCommand.Execute(null);
                 c.Main.SelectCommand.Execute(null);
             });
             ui.Settle(c.Context);
