@@ -120,6 +120,17 @@ namespace SL5_BOARD.Tests
         }
 
         [Fact]
+        public void AFailedMemberSearchSaysItFailedWithoutTheLoginHint()
+        {
+            Environment.SetEnvironmentVariable("APPLICATION_SOURCE", "http://127.0.0.1:1/");
+            var ui = new Ui();
+            var member = new MstMember { BoardDomainService = new BoardContext() };
+            ui.Do(() => member.Getting("kim"));
+            ui.Until(() => member.MessageData != null);
+            Assert.EndsWith("] 작업 실패", member.MessageData);
+        }
+
+        [Fact]
         public void CancelDropsNewRowsFromTheContextAndTheList()
         {
             var context = new BoardContext();

@@ -193,7 +193,7 @@ namespace SL5_BOARD.Models
 
                 switch (lo.EntityQuery.QueryName)
                 {
-                    case ("GetMstMemberByConditionQuery"):
+                    case ("GetMstMemberByCondition"):
                         break;
                     default:
                         MessageData = "메일 주소와 비밀번호를 확인해 주시기 바랍니다.";
