@@ -10,7 +10,8 @@ using System.Xml.Linq;
 
 namespace System.ServiceModel.DomainServices.Hosting
 {
-    // Serves <address><Type.FullName with '.' as '-'>.svc/<operation>, one request at a time.
+    // Serves <address><Type.FullName with '.' as '-'>.svc/<operation>, one request at a time; Dispose lets the request
+    // being served finish before it closes.
     public sealed class DomainServiceEndpoint : MarshalByRefObject, IDisposable
     {
         static readonly Dictionary<string, string[]> prefixes = new Dictionary<string, string[]>
@@ -20,7 +21,10 @@ namespace System.ServiceModel.DomainServices.Hosting
             { "Delete", new[] { "Delete", "Remove" } }
         };
         readonly HttpListener listener = new HttpListener();
+        readonly object serving = new object();
         Dictionary<string, Type> services;
+        Thread serve;
+        bool closed;
 
         public void Start(string address, string[] assemblyFiles)
         {
@@ -31,7 +35,8 @@ namespace System.ServiceModel.DomainServices.Hosting
                 .ToDictionary(t => t.FullName.Replace('.', '-') + ".svc");
             listener.Prefixes.Add(address);
             listener.Start();
-            new Thread(Serve) { IsBackground = true }.Start();
+            serve = new Thread(Serve) { IsBackground = true };
+            serve.Start();
         }
 
         void Serve()
@@ -41,18 +46,22 @@ namespace System.ServiceModel.DomainServices.Hosting
                 HttpListenerContext context;
                 try { context = listener.GetContext(); }
                 catch (Exception) { return; }
-                XElement reply;
-                try
+                lock (serving)
                 {
-                    var segments = context.Request.Url.Segments;
-                    var service = services[segments[segments.Length - 2].TrimEnd('/')];
-                    reply = Handle(service, segments.Last(), Wire.Parse(context.Request.InputStream));
+                    if (closed) return;
+                    XElement reply;
+                    try
+                    {
+                        var segments = context.Request.Url.Segments;
+                        var service = services[segments[segments.Length - 2].TrimEnd('/')];
+                        reply = Handle(service, segments.Last(), Wire.Parse(context.Request.InputStream));
+                    }
+                    catch (Exception e) { reply = new XElement("error", e.GetBaseException().Message); }
+                    var bytes = Wire.Bytes(reply);
+                    context.Response.ContentType = "text/xml";
+                    context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                    context.Response.Close();
                 }
-                catch (Exception e) { reply = new XElement("error", e.GetBaseException().Message); }
-                var bytes = Wire.Bytes(reply);
-                context.Response.ContentType = "text/xml";
-                context.Response.OutputStream.Write(bytes, 0, bytes.Length);
-                context.Response.Close();
             }
         }
 
@@ -98,6 +107,14 @@ namespace System.ServiceModel.DomainServices.Hosting
 
         public override object InitializeLifetimeService() { return null; }
 
-        public void Dispose() { listener.Close(); }
+        public void Dispose()
+        {
+            lock (serving)
+            {
+                closed = true;
+                listener.Close();
+            }
+            serve.Join();
+        }
     }
 }
