@@ -46,42 +46,38 @@ namespace SqliteEF6
 
         SqliteProviderManifest() : base(XmlReader.Create(new StringReader(Xml))) { }
 
-        public override TypeUsage GetEdmType(TypeUsage storeType)
-        {
-            var kind = ((PrimitiveType)storeType.EdmType).PrimitiveTypeKind;
-            var edm = PrimitiveType.GetEdmPrimitiveType(kind);
-            var max = MaxLength(storeType);
-            switch (kind)
-            {
-                case PrimitiveTypeKind.String:
-                    return max.HasValue ? TypeUsage.CreateStringTypeUsage(edm, true, false, max.Value) : TypeUsage.CreateStringTypeUsage(edm, true, false);
-                case PrimitiveTypeKind.Binary:
-                    return max.HasValue ? TypeUsage.CreateBinaryTypeUsage(edm, false, max.Value) : TypeUsage.CreateBinaryTypeUsage(edm, false);
-                default:
-                    return TypeUsage.CreateDefaultTypeUsage(edm);
-            }
-        }
+        public override TypeUsage GetEdmType(TypeUsage storeType) =>
+            Sized(PrimitiveType.GetEdmPrimitiveType(((PrimitiveType)storeType.EdmType).PrimitiveTypeKind), storeType);
 
         public override TypeUsage GetStoreType(TypeUsage edmType)
         {
-            var max = MaxLength(edmType);
+            string name;
             switch (((PrimitiveType)edmType.EdmType).PrimitiveTypeKind)
             {
-                case PrimitiveTypeKind.Int32: return TypeUsage.CreateDefaultTypeUsage(StoreTypeNameToStorePrimitiveType["int"]);
-                case PrimitiveTypeKind.Boolean: return TypeUsage.CreateDefaultTypeUsage(StoreTypeNameToStorePrimitiveType["bit"]);
-                case PrimitiveTypeKind.DateTime: return TypeUsage.CreateDefaultTypeUsage(StoreTypeNameToStorePrimitiveType["datetime"]);
-                case PrimitiveTypeKind.String:
-                    var nvarchar = StoreTypeNameToStorePrimitiveType["nvarchar"];
-                    return max.HasValue ? TypeUsage.CreateStringTypeUsage(nvarchar, true, false, max.Value) : TypeUsage.CreateStringTypeUsage(nvarchar, true, false);
-                case PrimitiveTypeKind.Binary:
-                    var varbinary = StoreTypeNameToStorePrimitiveType["varbinary"];
-                    return max.HasValue ? TypeUsage.CreateBinaryTypeUsage(varbinary, false, max.Value) : TypeUsage.CreateBinaryTypeUsage(varbinary, false);
+                case PrimitiveTypeKind.Int32: name = "int"; break;
+                case PrimitiveTypeKind.Boolean: name = "bit"; break;
+                case PrimitiveTypeKind.DateTime: name = "datetime"; break;
+                case PrimitiveTypeKind.String: name = "nvarchar"; break;
+                case PrimitiveTypeKind.Binary: name = "varbinary"; break;
                 default: throw new NotSupportedException("No SQLite store type for " + edmType.EdmType.Name);
             }
+            return Sized(StoreTypeNameToStorePrimitiveType[name], edmType);
         }
 
-        static int? MaxLength(TypeUsage type) =>
-            type.Facets.TryGetValue("MaxLength", false, out var facet) && !facet.IsUnbounded && facet.Value is int max ? max : (int?)null;
+        // The type with the maximum length that the given usage sets, for text and binary; other types as they are.
+        static TypeUsage Sized(PrimitiveType type, TypeUsage usage)
+        {
+            var max = usage.Facets.TryGetValue("MaxLength", false, out var facet) && !facet.IsUnbounded && facet.Value is int length ? length : (int?)null;
+            switch (type.PrimitiveTypeKind)
+            {
+                case PrimitiveTypeKind.String:
+                    return max.HasValue ? TypeUsage.CreateStringTypeUsage(type, true, false, max.Value) : TypeUsage.CreateStringTypeUsage(type, true, false);
+                case PrimitiveTypeKind.Binary:
+                    return max.HasValue ? TypeUsage.CreateBinaryTypeUsage(type, false, max.Value) : TypeUsage.CreateBinaryTypeUsage(type, false);
+                default:
+                    return TypeUsage.CreateDefaultTypeUsage(type);
+            }
+        }
 
         public override bool SupportsEscapingLikeArgument(out char escapeCharacter)
         {
