@@ -171,7 +171,7 @@ namespace SL5_BOARD.Web.DomainService
         {
             var BoardReplyList = this.DbContext.BOARD_REPLYS
                 .Where(p => p.BOARD_LIST_IDX == BoardListIDX)
-                .OrderByDescending(p => p.BOARD_LIST_IDX);
+                .OrderByDescending(p => p.BOARD_REPLY_IDX);
 
             return BoardReplyList;
         }
@@ -238,7 +238,7 @@ namespace SL5_BOARD.Web.DomainService
         {
             var BoardReplyList = this.DbContext.BOARD_ATTACHS
                 .Where(p => p.BOARD_LIST_IDX == BoardListIDX)
-                .OrderByDescending(p => p.BOARD_LIST_IDX);
+                .OrderByDescending(p => p.BOARD_ATTACH_IDX);
 
             return BoardReplyList;
         }
@@ -300,6 +300,7 @@ namespace SL5_BOARD.Web.DomainService
         /// <summary>
         /// 로그인을 위한 회원 목록 불러오기
         /// </summary>  
+        [Query(HasSideEffects = true)]
         public IQueryable<SL5_BOARD.Web.Model.MST_MEMBER> GetMstMemberByLogin(string Email, string Password)
         {
             var mstMemberByLogin = this.DbContext.MST_MEMBERS

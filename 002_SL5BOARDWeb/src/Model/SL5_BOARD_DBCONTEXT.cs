@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Data.Entity;
 using System.Data.Entity.ModelConfiguration.Conventions;
 using System.Web;
@@ -43,7 +44,8 @@ namespace SL5_BOARD.Web.Model
         protected override void Seed(SL5_BOARD_DBCONTEXT context)
         {
             // DB 생성 후 기본 데이터 입력
-            MST_MEMBER admin = new MST_MEMBER() { EMAIL = "admin@localhost", PASSWORD = "CHANGE_ME", MEMBER_NAME = "관리자", NICK_NAME = "관리자", DESCRIPTION = "사이트 관리하는 슈퍼 유저", MEMBER_SCORE = 1000, MEMBER_GRADE = "Z", STATUS = 1, REG_DT = DateTime.Now, REG_IDX = 1 };
+            // The administrator's password is the AdminPassword setting of Web.config.
+            MST_MEMBER admin = new MST_MEMBER() { EMAIL = "admin@localhost", PASSWORD = ConfigurationManager.AppSettings["AdminPassword"], MEMBER_NAME = "관리자", NICK_NAME = "관리자", DESCRIPTION = "사이트 관리하는 슈퍼 유저", MEMBER_SCORE = 1000, MEMBER_GRADE = "Z", STATUS = 1, REG_DT = DateTime.Now, REG_IDX = 1 };
             context.MST_MEMBERS.Add(admin);
 
             // Saved before the board is added so the administrator row is stored first.
