@@ -35,7 +35,10 @@ namespace System.ServiceModel.DomainServices.Client
         public bool IsComplete { get; internal set; }
         public Exception Error { get; internal set; }
         public bool HasError { get { return Error != null; } }
+        public bool IsErrorHandled { get; private set; }
         public event EventHandler Completed;
+
+        public void MarkErrorAsHandled() { IsErrorHandled = true; }
 
         internal void RaiseCompleted() { Completed?.Invoke(this, EventArgs.Empty); }
     }
@@ -111,21 +114,18 @@ namespace System.ServiceModel.DomainServices.Client
 
         public LoadOperation<TEntity> Load<TEntity>(EntityQuery<TEntity> query, LoadBehavior loadBehavior, bool throwOnError) where TEntity : Entity
         {
-            return Load(query, loadBehavior, null, null, throwOnError);
+            return Load(query, loadBehavior, throwOnError ? null : (Action<LoadOperation<TEntity>>)(op => { if (op.HasError) op.MarkErrorAsHandled(); }), null);
         }
 
+        // The server counts the query's entities only when IncludeTotalCount asks it to; else the total is -1.
         public LoadOperation<TEntity> Load<TEntity>(EntityQuery<TEntity> query, LoadBehavior loadBehavior, Action<LoadOperation<TEntity>> callback, object userState) where TEntity : Entity
-        {
-            return Load(query, loadBehavior, callback, userState, false);
-        }
-
-        LoadOperation<TEntity> Load<TEntity>(EntityQuery<TEntity> query, LoadBehavior loadBehavior, Action<LoadOperation<TEntity>> callback, object userState, bool throwOnError) where TEntity : Entity
         {
             var op = new LoadOperation<TEntity>(query, loadBehavior, userState);
             var set = EntityContainer.GetEntitySet<TEntity>();
             var request = Parameters(query.Parameters);
+            if (query.IncludeTotalCount) request.Add(new XAttribute("count", true));
             Interlocked.Increment(ref loads);
-            Run(op, callback, throwOnError, () =>
+            Run(op, callback, () =>
             {
                 var reply = client.Post(query.QueryName, request);
                 var rows = reply.Elements("e").Select(e => Wire.Read(e, typeof(TEntity))).ToList();
@@ -168,7 +168,7 @@ namespace System.ServiceModel.DomainServices.Client
                 new XAttribute("op", e.EntityState == EntityState.New ? "Insert" : e.EntityState == EntityState.Modified ? "Update" : "Delete"),
                 Wire.Write("cur", e.Set.EntityType, Wire.Values(e)), e.Original == null ? null : Wire.Write("orig", e.Set.EntityType, e.Original))));
             var op = new SubmitOperation(userState);
-            Run(op, callback, false, () =>
+            Run(op, callback, () =>
             {
                 var reply = changes.Count == 0 ? null : client.Post("SubmitChanges", request).Elements("e").ToList();
                 return () =>
@@ -233,7 +233,7 @@ namespace System.ServiceModel.DomainServices.Client
         {
             var op = new InvokeOperation<TValue>(operationName, userState);
             var request = Parameters(parameters);
-            Run(op, callback, false, () =>
+            Run(op, callback, () =>
             {
                 var value = Wire.ValueOf(client.Post(operationName, request).Element("v"), typeof(TValue));
                 return () => ((InvokeOperation)op).Value = value;
@@ -247,8 +247,9 @@ namespace System.ServiceModel.DomainServices.Client
         }
 
         // The request runs on a worker thread; the completion (apply, callback, Completed) is posted to the caller's
-        // SynchronizationContext, or without one runs on the worker, one completion at a time.
-        static void Run<TOperation>(TOperation op, Action<TOperation> callback, bool throwOnError, Func<Action> request, Action end = null) where TOperation : OperationBase
+        // SynchronizationContext, or without one runs on the worker, one completion at a time. An error that neither the
+        // callback nor a Completed handler marks as handled is thrown after them, on the caller's context.
+        static void Run<TOperation>(TOperation op, Action<TOperation> callback, Func<Action> request, Action end = null) where TOperation : OperationBase
         {
             var context = SynchronizationContext.Current;
             ThreadPool.QueueUserWorkItem(_ =>
@@ -273,7 +274,7 @@ namespace System.ServiceModel.DomainServices.Client
                         op.RaiseCompleted();
                     }
                     catch (Exception e) when (context == null) { Console.Error.WriteLine(e); }
-                    if (error == null || !throwOnError || callback != null) return;
+                    if (error == null || op.IsErrorHandled) return;
                     if (context != null) throw new InvalidOperationException(error.Message, error);
                     Console.Error.WriteLine(error);
                 };

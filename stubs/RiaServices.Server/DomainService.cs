@@ -1,4 +1,4 @@
-// Stand-in for WCF RIA Services' server side: DomainService, ChangeSet, DbDomainService and AttachAsModified.
+// Stand-in for WCF RIA Services' server side: DomainService, QueryAttribute, ChangeSet, DbDomainService and AttachAsModified.
 using System.Collections.Generic;
 using System.Data.Entity;
 
@@ -12,6 +12,13 @@ namespace System.ServiceModel.DomainServices.Server
         protected internal virtual void PersistChangeSet() { }
 
         public virtual void Dispose() { }
+    }
+
+    // The client sends a query with side effects by POST, never as a GET address; this stand-in posts every operation.
+    [AttributeUsage(AttributeTargets.Method)]
+    public sealed class QueryAttribute : Attribute
+    {
+        public bool HasSideEffects { get; set; }
     }
 
     public sealed class ChangeSet

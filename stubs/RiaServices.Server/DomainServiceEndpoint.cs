@@ -75,7 +75,7 @@ namespace System.ServiceModel.DomainServices.Hosting
                 if (!(result is IEnumerable) || result is string) return new XElement("r", Wire.Item("v", result));
                 var entityType = method.ReturnType.GetGenericArguments()[0];
                 var entities = ((IEnumerable)result).Cast<object>().ToList();
-                return new XElement("r", new XAttribute("total", entities.Count), entities.Select(e => Wire.Write("e", entityType, Wire.Values(e))));
+                return new XElement("r", new XAttribute("total", request.Attribute("count") != null ? entities.Count : -1), entities.Select(e => Wire.Write("e", entityType, Wire.Values(e))));
             }
         }
 

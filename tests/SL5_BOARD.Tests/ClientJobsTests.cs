@@ -59,6 +59,7 @@ namespace SL5_BOARD.Tests
         {
             Login("admin@localhost", "wrong");
             Assert.False(c.Main.LoginIF.IsLogin);
+            Assert.EndsWith("] 메일 주소와 비밀번호를 확인해 주시기 바랍니다.", c.Main.MessageData);
 
             Login("admin@localhost", "CHANGE_ME");
             Assert.True(c.Main.LoginIF.IsLogin);

@@ -86,6 +86,7 @@ namespace SL5_BOARD.Tests
             Assert.Equal("알수없음", boardMain.BoardStateText);
             boardMain.CurrentData = null;
             Assert.Equal("", boardMain.BoardStateText);
+            boardMain.BoardStateText = "삭제";
         }
 
         [Fact]
@@ -128,6 +129,40 @@ namespace SL5_BOARD.Tests
             ui.Do(() => member.Getting("kim"));
             ui.Until(() => member.MessageData != null);
             Assert.EndsWith("] 작업 실패", member.MessageData);
+        }
+
+        [Fact]
+        public void FailedLoadsAndSavesSayTheyFailedKeepTheListAndSignNobodyIn()
+        {
+            Environment.SetEnvironmentVariable("APPLICATION_SOURCE", "http://127.0.0.1:1/");
+            var ui = new Ui();
+            var context = new BoardContext();
+            var boardList = new BoardList { BoardDomainService = context };
+            var shown = boardList.ConditionData;
+            ui.Do(() => boardList.Getting(""));
+            ui.Until(() => boardList.MessageData != null);
+            Assert.EndsWith("] 조회 작업이 실패 했습니다.", boardList.MessageData);
+            Assert.Same(shown, boardList.ConditionData);
+
+            boardList.Adding(new BOARD_LIST { LIST_TITLE = "new" });
+            ui.Do(() => boardList.Saving());
+            ui.Until(() => boardList.MessageData.EndsWith("] 저장 작업을 실패 했습니다."));
+
+            var boardMain = new BoardMain { BoardDomainService = context };
+            boardMain.Adding(new BOARD_MAIN());
+            ui.Do(() => boardMain.Saving());
+            ui.Until(() => boardMain.MessageData != null);
+            Assert.EndsWith("] 작업을 실패 했습니다.", boardMain.MessageData);
+
+            var member = new MstMember { BoardDomainService = context };
+            member.Adding(new MST_MEMBER { EMAIL = "new@localhost" });
+            ui.Do(() => member.Saving());
+            ui.Until(() => member.MessageData != null);
+            Assert.EndsWith("] 작업을 실패 했습니다.", member.MessageData);
+            ui.Do(() => member.SavingNewMember());
+            Assert.Throws<InvalidOperationException>(() => ui.Until(() => member.LoginMember != null));
+            Assert.Null(member.LoginMember);
+            Assert.False(member.IsNewMember);
         }
 
         [Fact]

@@ -150,6 +150,7 @@ namespace SL5_BOARD.Models
             else
             {
                 MessageData = "조회 작업이 실패 했습니다.";
+                lo.MarkErrorAsHandled();
             }
         }
         #endregion
@@ -213,13 +214,14 @@ namespace SL5_BOARD.Models
         private void submitCallBack(SubmitOperation so)
         {
             // The outcome is reported only through MessageData.
-            if (so.IsComplete)
+            if (so.IsComplete && !so.HasError)
             {
                 MessageData = "저장 작업을 완료 했습니다.";
             }
             else
             {
                 MessageData = "저장 작업을 실패 했습니다.";
+                so.MarkErrorAsHandled();
             }
         }
         #endregion

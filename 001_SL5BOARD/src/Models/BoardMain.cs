@@ -43,9 +43,9 @@ namespace SL5_BOARD.Models
                 {
                     this.boardStateText = value;
                     // Each of the four labels maps to a code from "01" to "04". Any other label,
-                    // including the empty one, leaves BOARD_STATE untouched. This is why clearing
-                    // the label with no current row does not dereference CurrentData.
-                    switch (boardStateText)
+                    // including the empty one, leaves BOARD_STATE untouched. With no current row
+                    // every label is taken as the empty one, so CurrentData is not dereferenced.
+                    switch (this.CurrentData == null ? "" : boardStateText)
                     {
                         case "준비중":
                             this.CurrentData.BOARD_STATE = "01";
@@ -194,11 +194,12 @@ namespace SL5_BOARD.Models
             // Only one load runs at a time. A request made during a load only sets a message.
             if (!BoardDomainService.Context.IsLoading)
             {
-                BoardDomainService.Context.GetBoardMainQuery().IncludeTotalCount = true;
+                var query = BoardDomainService.Context.GetBoardMainQuery();
+                query.IncludeTotalCount = true;
                 // RefreshCurrent overwrites local entity values with server values. Passing true
                 // makes load errors throw instead of being left on the operation.
                 BoardDomainService.Context.Load(
-                    BoardDomainService.Context.GetBoardMainQuery(),
+                    query,
                     LoadBehavior.RefreshCurrent, true);
             }
             else
@@ -261,6 +262,7 @@ namespace SL5_BOARD.Models
             else
             {
                 MessageData = "작업을 실패 했습니다.";
+                so.MarkErrorAsHandled();
             }
         }
         #endregion

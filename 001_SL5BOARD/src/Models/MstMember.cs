@@ -102,8 +102,9 @@ namespace SL5_BOARD.Models
         #region 조회
         public void Getting()
         {
-            BoardDomainService.Context.GetMstMemberQuery().IncludeTotalCount = true;
-            BoardDomainService.Context.Load(BoardDomainService.Context.GetMstMemberQuery(), LoadBehavior.RefreshCurrent,
+            var query = BoardDomainService.Context.GetMstMemberQuery();
+            query.IncludeTotalCount = true;
+            BoardDomainService.Context.Load(query, LoadBehavior.RefreshCurrent,
             (load) =>
             {
                 loadComplete(load);
@@ -113,7 +114,9 @@ namespace SL5_BOARD.Models
         {
             if (Condition.Length > 0)
             {
-                BoardDomainService.Context.Load(BoardDomainService.Context.GetMstMemberByConditionQuery(Condition), LoadBehavior.RefreshCurrent,
+                var query = BoardDomainService.Context.GetMstMemberByConditionQuery(Condition);
+                query.IncludeTotalCount = true;
+                BoardDomainService.Context.Load(query, LoadBehavior.RefreshCurrent,
                 (load) =>
                 {
                     loadComplete(load);
@@ -154,7 +157,7 @@ namespace SL5_BOARD.Models
                 {
                     if (!load.HasError)
                     {
-                        MessageData = "로그인 성공";
+                        MessageData = load.AllEntities.Any() ? "로그인 성공" : "메일 주소와 비밀번호를 확인해 주시기 바랍니다.";
                         LoginMember = load.AllEntities.Cast<MST_MEMBER>().FirstOrDefault();
                     }
                 }, true);
@@ -190,6 +193,7 @@ namespace SL5_BOARD.Models
             else
             {
                 MessageData = "작업 실패";
+                lo.MarkErrorAsHandled();
 
                 switch (lo.EntityQuery.QueryName)
                 {
@@ -239,13 +243,14 @@ namespace SL5_BOARD.Models
         }
         private void submitCallBack(SubmitOperation so)
         {
-            if (so.IsComplete)
+            if (so.IsComplete && !so.HasError)
             {
                 MessageData = "작업을 완료 했습니다.";
             }
             else
             {
                 MessageData = "작업을 실패 했습니다.";
+                so.MarkErrorAsHandled();
             }
         }
         public void Canceling()
@@ -256,7 +261,7 @@ namespace SL5_BOARD.Models
         {
             BoardDomainService.Context.SubmitChanges( submit =>
                                 {
-                                    if (submit.IsComplete)
+                                    if (submit.IsComplete && !submit.HasError)
                                     {
                                         this.LoginMember = this.CurrentData;
                                         this.IsNewMember = true;

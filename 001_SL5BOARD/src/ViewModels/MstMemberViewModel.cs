@@ -79,13 +79,14 @@ namespace SL5_BOARD.ViewModels
         }
 
         /// <summary>
-        /// MstMemberData must already be imported. The += is not guarded, so each call with true
-        /// adds one more subscription and each call with false removes one.
+        /// MstMemberData must already be imported. A call with true leaves exactly one
+        /// subscription, however often it comes; a call with false removes it.
         /// </summary>
         public void SetPropertyChangeEvent(bool Link)
         {
             if (Link)
             {
+                this.mstMemberData.PropertyChanged -= mstMemberData_PropertyChanged;
                 this.mstMemberData.PropertyChanged += new PropertyChangedEventHandler(mstMemberData_PropertyChanged);
             }
             else

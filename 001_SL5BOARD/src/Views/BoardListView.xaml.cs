@@ -23,14 +23,14 @@ namespace SL5_BOARD.Views
         }
 
         /// <summary>
-        /// The grid is read-only. The row's 보기 button forwards the grid's current SelectedItem and
-        /// does nothing while no row is selected.
+        /// The grid is read-only. The row's 보기 button forwards its own row (the button's
+        /// DataContext), whatever row the grid has selected.
         /// </summary>
         private void Button_Click(object sender, System.Windows.RoutedEventArgs e)
         {
-            if(this.grdBoardList.SelectedItem != null)
+            if(((System.Windows.FrameworkElement)sender).DataContext != null)
             {
-                BoardListVM.SelectChangedOperation(this.grdBoardList.SelectedItem);
+                BoardListVM.SelectChangedOperation(((System.Windows.FrameworkElement)sender).DataContext);
             }
         }
     }

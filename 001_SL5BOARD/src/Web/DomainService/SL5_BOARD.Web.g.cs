@@ -215,7 +215,7 @@ namespace SL5_BOARD.Web.DomainService {
             inputParameters.Add("Email", Email);
             inputParameters.Add("Password", Password);
             this.ValidateMethod("GetMstMemberByLoginQuery", inputParameters);
-            return base.CreateQuery<SL5_BOARD.Web.Model.MST_MEMBER>("GetMstMemberByLogin", inputParameters, false, true);
+            return base.CreateQuery<SL5_BOARD.Web.Model.MST_MEMBER>("GetMstMemberByLogin", inputParameters, true, true);
         }
         
         /// <summary>
@@ -608,7 +608,6 @@ namespace SL5_BOARD.Web.DomainService {
             /// <returns>An IAsyncResult to be used to complete the query.</returns>
             [FaultContract(typeof(System.ServiceModel.DomainServices.Client.DomainServiceFault), Action="http://tempuri.org/SL5_BOARDDomainService/GetMstMemberByLoginDomainServiceFault", Name="DomainServiceFault", Namespace="DomainServices")]
             [OperationContract(AsyncPattern=true, Action="http://tempuri.org/SL5_BOARDDomainService/GetMstMemberByLogin", ReplyAction="http://tempuri.org/SL5_BOARDDomainService/GetMstMemberByLoginResponse")]
-            [WebGet()]
             System.IAsyncResult BeginGetMstMemberByLogin(string Email, string Password, System.AsyncCallback callback, object asyncState);
             
             /// <summary>
