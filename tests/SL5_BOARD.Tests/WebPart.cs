@@ -28,7 +28,7 @@ namespace SL5_BOARD.Tests
 
         public WebPart()
         {
-            var web = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../002_SL5BOARDWeb");
+            var web = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../SL5_BOARD.Web");
             Directory.CreateDirectory(Path.Combine(Folder, "bin"));
             File.Copy(Path.Combine(web, "Web.config"), Path.Combine(Folder, "Web.config"));
             foreach (var file in Directory.GetFiles(Path.Combine(web, "bin")))
