@@ -37,7 +37,7 @@ namespace SL5_BOARD.Web.DomainService
         public IQueryable<SL5_BOARD.Web.Model.BOARD_MAIN> GetBoardMainByIncludeBoardList()
         {
             var boardmainList = this.DbContext.BOARD_MAINS.Include("BoardLists");
-            return boardmainList.AsQueryable();
+            return boardmainList;
         }
 
         /// <summary>
@@ -104,8 +104,8 @@ namespace SL5_BOARD.Web.DomainService
         public IQueryable<SL5_BOARD.Web.Model.BOARD_LIST> GetBoardListByBoardMain(int BoardMainIDX, string condition)
         {
             var BoardList = this.DbContext.BOARD_LISTS
-                .Where(kkk => kkk.BOARD_MAIN_IDX == BoardMainIDX && (kkk.LIST_CONTENT.Contains(condition) || kkk.LIST_TITLE.Contains(condition) || condition.Length == 0))
-                .OrderByDescending(kkk => kkk.BOARD_LIST_IDX);
+                .Where(list => list.BOARD_MAIN_IDX == BoardMainIDX && (list.LIST_CONTENT.Contains(condition) || list.LIST_TITLE.Contains(condition) || condition.Length == 0))
+                .OrderByDescending(list => list.BOARD_LIST_IDX);
 
             return BoardList;
         }
@@ -180,7 +180,7 @@ namespace SL5_BOARD.Web.DomainService
         /// <summary>
         /// 덧글 달기
         /// </summary>  
-        public void InsertBoardList(SL5_BOARD.Web.Model.BOARD_REPLY entity)
+        public void InsertBoardReply(SL5_BOARD.Web.Model.BOARD_REPLY entity)
         {
             if ((this.DbContext.Entry(entity).State != EntityState.Detached))
             {
@@ -196,7 +196,7 @@ namespace SL5_BOARD.Web.DomainService
         /// <summary>
         /// 덧글 수정
         /// </summary> 
-        public void UpdateBoardList(SL5_BOARD.Web.Model.BOARD_REPLY entity)
+        public void UpdateBoardReply(SL5_BOARD.Web.Model.BOARD_REPLY entity)
         {
             this.DbContext.BOARD_REPLYS.AttachAsModified(entity, this.ChangeSet.GetOriginal(entity), this.DbContext);
         }
@@ -204,7 +204,7 @@ namespace SL5_BOARD.Web.DomainService
         /// <summary>
         /// 덧글 삭제
         /// </summary> 
-        public void DeleteBoardList(SL5_BOARD.Web.Model.BOARD_REPLY entity)
+        public void DeleteBoardReply(SL5_BOARD.Web.Model.BOARD_REPLY entity)
         {
             if ((this.DbContext.Entry(entity).State != EntityState.Deleted))
             {
@@ -236,17 +236,17 @@ namespace SL5_BOARD.Web.DomainService
         /// </summary>  
         public IQueryable<SL5_BOARD.Web.Model.BOARD_ATTACH> GetBoardAttachByBoardList(int BoardListIDX)
         {
-            var BoardReplyList = this.DbContext.BOARD_ATTACHS
+            var BoardAttachList = this.DbContext.BOARD_ATTACHS
                 .Where(p => p.BOARD_LIST_IDX == BoardListIDX)
                 .OrderByDescending(p => p.BOARD_ATTACH_IDX);
 
-            return BoardReplyList;
+            return BoardAttachList;
         }
 
         /// <summary>
         /// 첨부파일 등록
         /// </summary>  
-        public void InsertBoardList(SL5_BOARD.Web.Model.BOARD_ATTACH entity)
+        public void InsertBoardAttach(SL5_BOARD.Web.Model.BOARD_ATTACH entity)
         {
             if ((this.DbContext.Entry(entity).State != EntityState.Detached))
             {
@@ -262,7 +262,7 @@ namespace SL5_BOARD.Web.DomainService
         /// <summary>
         /// 첨부파일 수정
         /// </summary> 
-        public void UpdateBoardList(SL5_BOARD.Web.Model.BOARD_ATTACH entity)
+        public void UpdateBoardAttach(SL5_BOARD.Web.Model.BOARD_ATTACH entity)
         {
             this.DbContext.BOARD_ATTACHS.AttachAsModified(entity, this.ChangeSet.GetOriginal(entity), this.DbContext);
         }
@@ -270,7 +270,7 @@ namespace SL5_BOARD.Web.DomainService
         /// <summary>
         /// 첨부파일 삭제
         /// </summary> 
-        public void DeleteBoardList(SL5_BOARD.Web.Model.BOARD_ATTACH entity)
+        public void DeleteBoardAttach(SL5_BOARD.Web.Model.BOARD_ATTACH entity)
         {
             if ((this.DbContext.Entry(entity).State != EntityState.Deleted))
             {
@@ -330,7 +330,7 @@ namespace SL5_BOARD.Web.DomainService
         /// <summary>
         /// 관리자가 회원 등록
         /// </summary>  
-        public void InsertBoardList(SL5_BOARD.Web.Model.MST_MEMBER entity)
+        public void InsertMstMember(SL5_BOARD.Web.Model.MST_MEMBER entity)
         {
             if ((this.DbContext.Entry(entity).State != EntityState.Detached))
             {
@@ -346,7 +346,7 @@ namespace SL5_BOARD.Web.DomainService
         /// <summary>
         /// 회원정보 수정
         /// </summary> 
-        public void UpdateBoardList(SL5_BOARD.Web.Model.MST_MEMBER entity)
+        public void UpdateMstMember(SL5_BOARD.Web.Model.MST_MEMBER entity)
         {
             this.DbContext.MST_MEMBERS.AttachAsModified(entity, this.ChangeSet.GetOriginal(entity), this.DbContext);
         }
@@ -355,7 +355,7 @@ namespace SL5_BOARD.Web.DomainService
         /// <summary>
         /// 회원 삭제
         /// </summary> 
-        public void DeleteBoardList(SL5_BOARD.Web.Model.MST_MEMBER entity)
+        public void DeleteMstMember(SL5_BOARD.Web.Model.MST_MEMBER entity)
         {
             if ((this.DbContext.Entry(entity).State != EntityState.Deleted))
             {
