@@ -33,8 +33,7 @@ namespace SL5_BOARD.Converter
 
         public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
-            var temp = value as string;
-            return temp;
+            return value as string;
         }
     }
 }

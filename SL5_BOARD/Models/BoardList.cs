@@ -35,7 +35,7 @@ namespace SL5_BOARD.Models
 
         private MstMember mstMember;
         [Import(typeof(MstMember))]
-        public MstMember _mstMember
+        public MstMember MstMemberModel
         {
             get { return this.mstMember; }
             set { this.mstMember = value; }
@@ -106,7 +106,7 @@ namespace SL5_BOARD.Models
             if (condition.Length == 0)
             {
                 this.BoardDomainService.Context.Load(this.BoardDomainService.Context.GetBoardListQuery(), LoadBehavior.RefreshCurrent,
-                    (Action<LoadOperation<BOARD_LIST>>)delegate(LoadOperation<BOARD_LIST> load)
+                    delegate(LoadOperation<BOARD_LIST> load)
                     {
                         loadComplete(load);
                     }, true);
@@ -114,7 +114,7 @@ namespace SL5_BOARD.Models
             else
             {
                 this.BoardDomainService.Context.Load(this.BoardDomainService.Context.GetBoardListByConditionQuery(condition), LoadBehavior.RefreshCurrent,
-                    (Action<LoadOperation<BOARD_LIST>>)delegate(LoadOperation<BOARD_LIST> load)
+                    delegate(LoadOperation<BOARD_LIST> load)
                     {
                         loadComplete(load);
                     }, true);
@@ -124,7 +124,7 @@ namespace SL5_BOARD.Models
         public void Getting(int boardMainIdx, string condition)
         {
             this.BoardDomainService.Context.Load(this.BoardDomainService.Context.GetBoardListByBoardMainQuery(boardMainIdx, condition), LoadBehavior.RefreshCurrent,
-                (Action<LoadOperation<BOARD_LIST>>)delegate(LoadOperation<BOARD_LIST> load)
+                delegate(LoadOperation<BOARD_LIST> load)
                 {
                     loadComplete(load);
                 }, true);
@@ -143,7 +143,7 @@ namespace SL5_BOARD.Models
                 // resolve.
                 if (this.ConditionData.Where(list => list.MstMember == null).Count() > 0)
                 {
-                    _mstMember.Getting();
+                    MstMemberModel.Getting();
                 }
                 MessageData = "조회 작업을 완료 했습니다.";
             }

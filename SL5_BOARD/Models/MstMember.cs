@@ -177,9 +177,8 @@ namespace SL5_BOARD.Models
                 {
                     MessageData = "작업 성공";
 
-                    var temp = lo.AllEntities.Cast<MST_MEMBER>().Select(l => l);
                     ConditionData.Clear();
-                    temp.ToList().ForEach(p => ConditionData.Add(p));
+                    lo.AllEntities.Cast<MST_MEMBER>().ToList().ForEach(p => ConditionData.Add(p));
 
                     OnPropertyChanged("ConditionData");
                 }
@@ -210,7 +209,7 @@ namespace SL5_BOARD.Models
         public void Adding(MST_MEMBER mm)
         {
 
-            if (mm != null && mm != null)
+            if (mm != null)
             {
 
                 mm.LAST_LOGIN_DT = DateTime.Now;
@@ -227,7 +226,7 @@ namespace SL5_BOARD.Models
         }
         public void Removing(MST_MEMBER mm)
         {
-            if (mm != null && mm != null)
+            if (mm != null)
             {
                 BoardDomainService.Context.MST_MEMBERs.Remove(mm);
             }

@@ -243,11 +243,11 @@ namespace SL5_BOARD.ViewModels
                 if (saveCommand == null)
                     saveCommand = new ActionCommand(new Action<object>((item) =>
                                                                     {
-                                                                        RichTextBox head = item as RichTextBox;
+                                                                        RichTextBox editor = item as RichTextBox;
 
-                                                                        if (head != null)
+                                                                        if (editor != null)
                                                                         {
-                                                                            BoardListData.CurrentData.LIST_CONTENT = head.Xaml;
+                                                                            BoardListData.CurrentData.LIST_CONTENT = editor.Xaml;
                                                                             BoardListData.Saving();     
                                                                         }
 

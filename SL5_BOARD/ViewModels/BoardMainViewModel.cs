@@ -162,8 +162,7 @@ namespace SL5_BOARD.ViewModels
                             // A null parameter is ignored and nothing is removed.
                             if (p != null)
                             {
-                                Web.Model.BOARD_MAIN TempData = p as Web.Model.BOARD_MAIN;
-                                BoardMainData.Removing(TempData);
+                                BoardMainData.Removing(p as Web.Model.BOARD_MAIN);
                             }
                         }
                     );

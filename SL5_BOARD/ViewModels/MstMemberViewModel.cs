@@ -345,7 +345,6 @@ namespace SL5_BOARD.ViewModels
 
         private void LoginOperation(object pnl)
         {
-            StackPanel panel = pnl as StackPanel;
             // Reloads the member list after login.
             this.MstMemberData.Getting();
         }

@@ -189,7 +189,7 @@ namespace SL5_BOARD.Views
                     byte.Parse(colorData.Substring(2, 2), System.Globalization.NumberStyles.HexNumber),
                     byte.Parse(colorData.Substring(4, 2), System.Globalization.NumberStyles.HexNumber),
                     byte.Parse(colorData.Substring(6, 2), System.Globalization.NumberStyles.HexNumber)
-                    )); ;
+                    ));
                 rtb.Selection.ApplyPropertyValue(Inline.ForegroundProperty, brush);
             }
             ReturnFocus();
