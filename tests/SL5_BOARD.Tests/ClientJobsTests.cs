@@ -8,7 +8,7 @@ using Xunit;
 namespace SL5_BOARD.Tests
 {
     /// <summary>
-    /// C2-C5, C7, C8: the view models composed by MEF as the views compose them, driven by their commands as the screen
+    /// The view models composed by MEF as the views compose them, driven by their commands as the screen
     /// drives them, against the web part.
     /// </summary>
     public class ClientJobsTests : IClassFixture<WebPart>
@@ -87,12 +87,12 @@ namespace SL5_BOARD.Tests
             ui.Do(() => c.Boards.AddCommand.Execute(null));
             var board = data.CurrentData;
             Assert.Equal("신규 게시판의 명칭을 입력하세요", board.BOARD_NAME);
-            board.BOARD_NAME = "C3 공지사항";
+            board.BOARD_NAME = "공지사항";
             ui.Do(() => c.Boards.ChangeStateCommand.Execute("일시중지"));
             Assert.Equal("03", board.BOARD_STATE);
             ui.Do(() => c.Boards.SaveCommand.Execute(null));
             ui.Until(() => board.BOARD_MAIN_IDX > 0);
-            Assert.Equal("03", ui.Load(x => x.GetBoardMainQuery()).Single(b => b.BOARD_NAME == "C3 공지사항").BOARD_STATE);
+            Assert.Equal("03", ui.Load(x => x.GetBoardMainQuery()).Single(b => b.BOARD_NAME == "공지사항").BOARD_STATE);
 
             ui.Do(() => c.Boards.SelectChangedCommand.Execute(demo));
             Assert.Equal("사용중", data.BoardStateText);
@@ -106,7 +106,7 @@ namespace SL5_BOARD.Tests
                 c.Boards.RemoveCommand.Execute(board);
                 c.Boards.SaveCommand.Execute(null);
             });
-            ui.Until(() => !ui.Load(x => x.GetBoardMainQuery()).Any(b => b.BOARD_NAME == "C3 공지사항"));
+            ui.Until(() => !ui.Load(x => x.GetBoardMainQuery()).Any(b => b.BOARD_NAME == "공지사항"));
         }
 
         [Fact]
@@ -114,19 +114,19 @@ namespace SL5_BOARD.Tests
         {
             var context = new Web.DomainService.SL5_BOARDDomainContext();
             int demo = ui.Load(x => x.GetBoardMainQuery()).Single(b => b.BOARD_NAME == "Demo MainPage").BOARD_MAIN_IDX;
-            foreach (var title in new[] { "C4 spring", "C4 autumn" })
+            foreach (var title in new[] { "spring post", "autumn post" })
                 context.BOARD_LISTs.Add(new BOARD_LIST { BOARD_MAIN_IDX = demo, MST_MEMBER_IDX = 1, LIST_TITLE = title, REG_DT = DateTime.Now });
             ui.Submit(context);
 
             ChooseDemoBoard();
             Assert.Equal("BoardListView", c.Main.LoginIF.CurrentViewName);
-            Assert.NotNull(Post("C4 spring"));
-            Assert.NotNull(Post("C4 autumn"));
-            Assert.Equal("관리자", Post("C4 spring").MstMember.MEMBER_NAME);
+            Assert.NotNull(Post("spring post"));
+            Assert.NotNull(Post("autumn post"));
+            Assert.Equal("관리자", Post("spring post").MstMember.MEMBER_NAME);
 
             ui.Do(() => c.Posts.SelectConditionCommand.Execute("autumn"));
             ui.Settle(c.Context);
-            Assert.Equal("C4 autumn", Assert.Single(c.Posts.BoardListData.ConditionData).LIST_TITLE);
+            Assert.Equal("autumn post", Assert.Single(c.Posts.BoardListData.ConditionData).LIST_TITLE);
         }
 
         [Fact]
@@ -143,32 +143,32 @@ namespace SL5_BOARD.Tests
             var post = c.Posts.BoardListData.CurrentData;
             Assert.Equal("BoardListDetailView", c.Main.LoginIF.CurrentViewName);
             Assert.True(c.Posts.IsEditting);
-            post.LIST_TITLE = "C5 title";
+            post.LIST_TITLE = "written post";
             ui.Do(() => c.Posts.SaveCommand.Execute(new RichTextBox { Xaml = "<Section/>" }));
             Assert.False(c.Posts.IsEditting);
             ui.Until(() => post.BOARD_LIST_IDX > 0);
-            Assert.Equal("<Section/>", ui.Load(x => x.GetBoardListByConditionQuery("C5 title")).Single().LIST_CONTENT);
+            Assert.Equal("<Section/>", ui.Load(x => x.GetBoardListByConditionQuery("written post")).Single().LIST_CONTENT);
 
             ui.Do(() => c.Posts.ListCommand.Execute(null));
             Assert.Equal("BoardListView", c.Main.LoginIF.CurrentViewName);
             ui.Do(() => c.Posts.SelectChangedCommand.Execute(post));
             Assert.Equal("BoardListDetailView", c.Main.LoginIF.CurrentViewName);
             ui.Do(() => c.Posts.EditCommand.Execute(null));
-            post.LIST_TITLE = "C5 draft";
+            post.LIST_TITLE = "draft post";
             ui.Do(() => c.Posts.CancelCommand.Execute(null));
-            Assert.Equal("C5 title", post.LIST_TITLE);
+            Assert.Equal("written post", post.LIST_TITLE);
             Assert.Equal("BoardListView", c.Main.LoginIF.CurrentViewName);
 
             ui.Do(() => c.Posts.SelectChangedCommand.Execute(post));
             ui.Do(() => c.Posts.EditCommand.Execute(null));
-            post.LIST_TITLE = "C5 edited";
+            post.LIST_TITLE = "edited post";
             ui.Do(() => c.Posts.SaveCommand.Execute(new RichTextBox { Xaml = "<Section>edited</Section>" }));
-            ui.Until(() => ui.Load(x => x.GetBoardListByConditionQuery("C5 edited")).Count == 1);
+            ui.Until(() => ui.Load(x => x.GetBoardListByConditionQuery("edited post")).Count == 1);
 
             ui.Do(() => c.Posts.SelectChangedCommand.Execute(post));
             ui.Do(() => c.Posts.RemoveCommand.Execute(null));
-            Assert.Null(Post("C5 edited"));
-            ui.Until(() => ui.Load(x => x.GetBoardListByConditionQuery("C5 edited")).Count == 0);
+            Assert.Null(Post("edited post"));
+            ui.Until(() => ui.Load(x => x.GetBoardListByConditionQuery("edited post")).Count == 0);
         }
 
         [Fact]

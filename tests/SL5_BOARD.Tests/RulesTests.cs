@@ -12,7 +12,7 @@ using Xunit;
 namespace SL5_BOARD.Tests
 {
     /// <summary>
-    /// C9 and the rules the jobs rest on: converters, the board state label, navigation by view name, the models'
+    /// The rules the jobs rest on: the converters, the board state label, navigation by view name, the models'
     /// messages on bad input, and what cancel leaves. No web part is needed for these.
     /// </summary>
     public class RulesTests

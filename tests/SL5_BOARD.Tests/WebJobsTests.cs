@@ -8,7 +8,7 @@ using Xunit;
 namespace SL5_BOARD.Tests
 {
     /// <summary>
-    /// W1-W6: the web part reached over HTTP through SL5_BOARDDomainContext, as the client reaches it.
+    /// The web part reached over HTTP through SL5_BOARDDomainContext, as the client reaches it.
     /// </summary>
     public class WebJobsTests : IClassFixture<WebPart>
     {
@@ -47,75 +47,75 @@ namespace SL5_BOARD.Tests
         public void BoardsAreListedInOrderAddedChangedAndDeleted()
         {
             var context = new SL5_BOARDDomainContext();
-            var last = new BOARD_MAIN { BOARD_NAME = "W2 last", BOARD_ORDER = 50, REG_DT = DateTime.Now };
-            var first = new BOARD_MAIN { BOARD_NAME = "W2 first", BOARD_ORDER = 0, REG_DT = DateTime.Now };
+            var last = new BOARD_MAIN { BOARD_NAME = "last board", BOARD_ORDER = 50, REG_DT = DateTime.Now };
+            var first = new BOARD_MAIN { BOARD_NAME = "first board", BOARD_ORDER = 0, REG_DT = DateTime.Now };
             context.BOARD_MAINs.Add(last);
             context.BOARD_MAINs.Add(first);
             ui.Submit(context);
             Assert.True(first.BOARD_MAIN_IDX > 0 && last.BOARD_MAIN_IDX != first.BOARD_MAIN_IDX);
 
             var names = ui.Load(c => c.GetBoardMainQuery()).Select(b => b.BOARD_NAME).ToList();
-            Assert.True(names.IndexOf("W2 first") < names.IndexOf("Demo MainPage") && names.IndexOf("Demo MainPage") < names.IndexOf("W2 last"));
-            Assert.Contains(ui.Load(c => c.GetBoardMainByIncludeBoardListQuery()), b => b.BOARD_NAME == "W2 last");
+            Assert.True(names.IndexOf("first board") < names.IndexOf("Demo MainPage") && names.IndexOf("Demo MainPage") < names.IndexOf("last board"));
+            Assert.Contains(ui.Load(c => c.GetBoardMainByIncludeBoardListQuery()), b => b.BOARD_NAME == "last board");
 
             last.BOARD_DESC = "changed";
             context.BOARD_MAINs.Remove(first);
             ui.Submit(context);
             var boards = ui.Load(c => c.GetBoardMainQuery());
-            Assert.Equal("changed", boards.Single(b => b.BOARD_NAME == "W2 last").BOARD_DESC);
-            Assert.DoesNotContain(boards, b => b.BOARD_NAME == "W2 first");
+            Assert.Equal("changed", boards.Single(b => b.BOARD_NAME == "last board").BOARD_DESC);
+            Assert.DoesNotContain(boards, b => b.BOARD_NAME == "first board");
         }
 
         [Fact]
         public void PostsAreListedSearchedByConditionAndBoardChangedAndDeleted()
         {
             var context = new SL5_BOARDDomainContext();
-            var apple = NewPost(context, "W3 apple", "red fruit");
-            var pear = NewPost(context, "W3 pear", "green fruit");
+            var apple = NewPost(context, "fruit apple", "red fruit");
+            var pear = NewPost(context, "fruit pear", "green fruit");
             ui.Submit(context);
 
             var all = ui.Load(c => c.GetBoardListQuery());
-            Assert.True(all.FindIndex(p => p.LIST_TITLE == "W3 pear") < all.FindIndex(p => p.LIST_TITLE == "W3 apple"));
-            Assert.Equal("W3 pear", Assert.Single(ui.Load(c => c.GetBoardListByConditionQuery("green"))).LIST_TITLE);
-            Assert.Equal("W3 apple", Assert.Single(ui.Load(c => c.GetBoardListByConditionQuery("W3 app"))).LIST_TITLE);
-            Assert.Equal(2, ui.Load(c => c.GetBoardListByBoardMainQuery(apple.BOARD_MAIN_IDX, "")).Count(p => p.LIST_TITLE.StartsWith("W3")));
+            Assert.True(all.FindIndex(p => p.LIST_TITLE == "fruit pear") < all.FindIndex(p => p.LIST_TITLE == "fruit apple"));
+            Assert.Equal("fruit pear", Assert.Single(ui.Load(c => c.GetBoardListByConditionQuery("green"))).LIST_TITLE);
+            Assert.Equal("fruit apple", Assert.Single(ui.Load(c => c.GetBoardListByConditionQuery("fruit app"))).LIST_TITLE);
+            Assert.Equal(2, ui.Load(c => c.GetBoardListByBoardMainQuery(apple.BOARD_MAIN_IDX, "")).Count(p => p.LIST_TITLE.StartsWith("fruit")));
             Assert.Single(ui.Load(c => c.GetBoardListByBoardMainQuery(apple.BOARD_MAIN_IDX, "red")));
             Assert.Empty(ui.Load(c => c.GetBoardListByBoardMainQuery(apple.BOARD_MAIN_IDX + 100, "")));
 
-            apple.LIST_TITLE = "W3 apple pie";
+            apple.LIST_TITLE = "fruit apple pie";
             context.BOARD_LISTs.Remove(pear);
             ui.Submit(context);
             Assert.Single(ui.Load(c => c.GetBoardListByConditionQuery("apple pie")));
-            Assert.Empty(ui.Load(c => c.GetBoardListByConditionQuery("W3 pear")));
+            Assert.Empty(ui.Load(c => c.GetBoardListByConditionQuery("fruit pear")));
         }
 
         [Fact]
         public void RepliesAreListedByPostAddedChangedAndDeleted()
         {
             var context = new SL5_BOARDDomainContext();
-            var post = NewPost(context, "W4 post", "");
+            var post = NewPost(context, "reply post", "");
             ui.Submit(context);
-            var first = new BOARD_REPLY { BOARD_LIST_IDX = post.BOARD_LIST_IDX, REPLY_CONTENT = "W4 first", REG_DT = DateTime.Now };
-            var second = new BOARD_REPLY { BOARD_LIST_IDX = post.BOARD_LIST_IDX, REPLY_CONTENT = "W4 second", REG_DT = DateTime.Now };
+            var first = new BOARD_REPLY { BOARD_LIST_IDX = post.BOARD_LIST_IDX, REPLY_CONTENT = "first reply", REG_DT = DateTime.Now };
+            var second = new BOARD_REPLY { BOARD_LIST_IDX = post.BOARD_LIST_IDX, REPLY_CONTENT = "second reply", REG_DT = DateTime.Now };
             context.BOARD_REPLies.Add(first);
             context.BOARD_REPLies.Add(second);
             ui.Submit(context);
 
             Assert.Equal(2, ui.Load(c => c.GetBoardReplyByBoardListQuery(post.BOARD_LIST_IDX)).Count);
-            Assert.Contains(ui.Load(c => c.GetBoardReplyQuery()), r => r.REPLY_CONTENT == "W4 second");
+            Assert.Contains(ui.Load(c => c.GetBoardReplyQuery()), r => r.REPLY_CONTENT == "second reply");
             Assert.Empty(ui.Load(c => c.GetBoardReplyByBoardListQuery(post.BOARD_LIST_IDX + 100)));
 
-            first.REPLY_CONTENT = "W4 changed";
+            first.REPLY_CONTENT = "changed reply";
             context.BOARD_REPLies.Remove(second);
             ui.Submit(context);
-            Assert.Equal("W4 changed", Assert.Single(ui.Load(c => c.GetBoardReplyByBoardListQuery(post.BOARD_LIST_IDX))).REPLY_CONTENT);
+            Assert.Equal("changed reply", Assert.Single(ui.Load(c => c.GetBoardReplyByBoardListQuery(post.BOARD_LIST_IDX))).REPLY_CONTENT);
         }
 
         [Fact]
         public void AttachmentsAreListedByPostAddedChangedAndDeleted()
         {
             var context = new SL5_BOARDDomainContext();
-            var post = NewPost(context, "W5 post", "");
+            var post = NewPost(context, "attachment post", "");
             ui.Submit(context);
             var photo = new BOARD_ATTACH { BOARD_LIST_IDX = post.BOARD_LIST_IDX, FILE_NAME = "photo", FILE_EXT = "png", FILE_SIZE = 2048, REG_DT = DateTime.Now };
             var memo = new BOARD_ATTACH { BOARD_LIST_IDX = post.BOARD_LIST_IDX, FILE_NAME = "memo", FILE_EXT = "txt", REG_DT = DateTime.Now };
